@@ -428,6 +428,14 @@ namespace selvaVex
 			this.m_fTracking = 0;
 			base.OnMouseUp(e);
 		}
+
+		protected override void OnResize(EventArgs e)
+		{
+			this.m_widthCtrl = this.ClientSize.Width;
+			this.m_heightCtrl = this.ClientSize.Height;
+			this.SetTopLeftImg();
+			base.OnResize(e);
+		}
 		#endregion
 
 		/// <summary>For dial,  and slider with left and right images</summary>

@@ -1,5 +1,6 @@
 namespace selvaVex.Tests
 {
+	using System.Drawing;
 	using System.Windows.Forms;
 	using Xunit;
 
@@ -19,6 +20,96 @@ namespace selvaVex.Tests
 
 	public class SliderTests
 	{
+		// The ball1a placeholder's flat colour.
+		private static readonly int Thumb = Color.FromArgb(0xC0, 0, 0).ToArgb();
+
+		internal static Bitmap Paint(Control control)
+		{
+			Bitmap bitmap = new Bitmap(control.Width, control.Height);
+			control.DrawToBitmap(bitmap, new Rectangle(0, 0, control.Width, control.Height));
+			return bitmap;
+		}
+
+		[Fact]
+		public void SliderSetInCodeDrawsGrooveAndThumbAtTheValue()
+		{
+			Slider slider = new Slider();
+			slider.Size = new Size(200, 20);
+			int changes = 0;
+			slider.ValueChanged += (sender, e) => changes++;
+			slider.Value = 30;
+			Assert.Equal(1, changes);
+			Bitmap bitmap = Paint(slider);
+			// (200 - 16) * 30 / 100 = 55
+			Assert.Equal(Thumb, bitmap.GetPixel(55, 4).ToArgb());
+			Assert.NotEqual(Thumb, bitmap.GetPixel(54, 4).ToArgb());
+			Assert.NotEqual(Thumb, bitmap.GetPixel(71, 4).ToArgb());
+			Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel(0, 8).ToArgb());
+			Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel(199, 8).ToArgb());
+
+			// Taller than wide: vertical, Maximum at the top, (100 - 70) * (200 - 16) / 100 = 55.
+			slider.Size = new Size(20, 200);
+			slider.Value = 70;
+			bitmap = Paint(slider);
+			Assert.Equal(Thumb, bitmap.GetPixel(4, 55).ToArgb());
+			Assert.NotEqual(Thumb, bitmap.GetPixel(4, 54).ToArgb());
+			Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel(8, 199).ToArgb());
+		}
+
+		[Fact]
+		public void SliderDraggedOnTheThumbFollowsIt()
+		{
+			MouseSlider slider = new MouseSlider();
+			slider.Size = new Size(200, 20);
+			slider.Value = 30;
+			int changes = 0;
+			ScrollEventArgs scroll = null;
+			slider.ValueChanged += (sender, e) => changes++;
+			slider.Scroll += (sender, e) => scroll = e;
+			// Off the thumb (55..71): no drag.
+			slider.Press(150, 10);
+			slider.Drag(160, 10);
+			Assert.Equal(30, slider.Value);
+			Assert.Null(scroll);
+			// 5 px into the thumb, then 5 px right: its left edge at 60, 100 * 60 / 184 = 32.
+			slider.Press(60, 10);
+			slider.Drag(65, 10);
+			Assert.Equal(32, slider.Value);
+			Assert.Equal(1, changes);
+			Assert.Equal(ScrollEventType.SmallIncrement, scroll.Type);
+			Assert.Equal(30, scroll.OldValue);
+			Assert.Equal(32, scroll.NewValue);
+			Assert.Equal(Thumb, Paint(slider).GetPixel(60, 4).ToArgb());
+			slider.Drag(20, 10);
+			Assert.Equal(ScrollEventType.SmallDecrement, scroll.Type);
+			Assert.Equal(8, slider.Value);
+		}
+
+		[Fact]
+		public void ValueIsClampedIntoTheRangeAndChangesOnlyOnce()
+		{
+			Slider slider = new Slider();
+			int changes = 0;
+			slider.ValueChanged += (sender, e) => changes++;
+			slider.Value = 150;
+			Assert.Equal(100, slider.Value);
+			slider.Value = 120;
+			Assert.Equal(1, changes);
+			slider.Value = -5;
+			Assert.Equal(0, slider.Value);
+			Assert.Equal(2, changes);
+			// Setting the range pulls Value into it.
+			slider.Minimum = 10;
+			Assert.Equal(10, slider.Value);
+			slider.Value = 90;
+			slider.Maximum = 50;
+			Assert.Equal(50, slider.Value);
+			// With Minimum above Maximum the value is clamped to Maximum.
+			slider.Minimum = 80;
+			slider.Value = 90;
+			Assert.Equal(50, slider.Value);
+		}
+
 		[Fact]
 		public void DialDraggedUpwardsRaisesValueBySensitivitySteps()
 		{
