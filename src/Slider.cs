@@ -571,17 +571,7 @@ namespace selvaVex
 		/// <summary>For both Slider and Dial.</summary>
 		private void SetTopLeftImg()
 		{
-			if (this.m_iStyleProp == CTLSTYLE_Slider)
-			{
-				// A slider is vertical when the control is taller than it is wide.
-				this.m_fVerticalOrientation = (this.m_widthCtrl < this.m_heightCtrl) ? true : false;
-				// Vertical position is flipped so Maximum is at the top: with Min 0, Max 100,
-				// Value 25 and 80 pixels of travel, the top is 75 * 80 / 100 = 60.
-				this.m_yTopImg = ((this.m_iMax - this.m_iValue) * (this.m_heightCtrl - this.m_heightImgScaled)) / (this.Range());
-				this.m_xLeftImg = ((this.m_iValue - this.m_iMin) * (this.m_widthCtrl - this.m_widthImgScaled)) / (this.Range());
-			}
-			// The scale is worked out after the position, so the position above uses the scaled
-			// size from the previous call.
+			// The scale is worked out first, as the position uses the scaled size.
 			this.m_scaleImg = 1f;
 			if (this.m_fAutoScale)
 			{
@@ -596,6 +586,15 @@ namespace selvaVex
 			}
 			this.m_widthImgScaled = (int)((float)this.m_widthImg * this.m_scaleImg);
 			this.m_heightImgScaled = (int)((float)this.m_heightImg * this.m_scaleImg);
+			if (this.m_iStyleProp == CTLSTYLE_Slider)
+			{
+				// A slider is vertical when the control is taller than it is wide.
+				this.m_fVerticalOrientation = (this.m_widthCtrl < this.m_heightCtrl) ? true : false;
+				// Vertical position is flipped so Maximum is at the top: with Min 0, Max 100,
+				// Value 25 and 80 pixels of travel, the top is 75 * 80 / 100 = 60.
+				this.m_yTopImg = ((this.m_iMax - this.m_iValue) * (this.m_heightCtrl - this.m_heightImgScaled)) / (this.Range());
+				this.m_xLeftImg = ((this.m_iValue - this.m_iMin) * (this.m_widthCtrl - this.m_widthImgScaled)) / (this.Range());
+			}
 			this.Invalidate();
 		}
 

@@ -86,6 +86,43 @@ namespace selvaVex.Tests
 		}
 
 		[Fact]
+		public void AutoScaleKeepsTheThumbInsideAtTheValue()
+		{
+			Slider slider = new Slider();
+			slider.Size = new Size(200, 40);
+			slider.Value = 100;
+			slider.AutoScale = true;
+			// Scaled to 40 x 40 and drawn from 200 - 40 = 160 to the right edge (the scaling
+			// blends the outermost pixel).
+			Bitmap bitmap = Paint(slider);
+			Assert.Equal(Thumb, bitmap.GetPixel(161, 5).ToArgb());
+			Assert.Equal(Thumb, bitmap.GetPixel(198, 38).ToArgb());
+			Assert.Equal(slider.BackColor.ToArgb(), bitmap.GetPixel(158, 5).ToArgb());
+		}
+
+		[Fact]
+		public void ImageAndStylePickAndClampTheirPictures()
+		{
+			Slider slider = new Slider();
+			slider.Size = new Size(200, 20);
+			slider.Value = 30;
+			// Past the slider's last picture: slblue5.
+			slider.Image = 99;
+			Assert.Equal(16, slider.Image);
+			Assert.Equal(Color.FromArgb(32, 144, 192).ToArgb(), Paint(slider).GetPixel(55, 4).ToArgb());
+			// A dial has five pictures: dial1e.
+			slider.Style = 7;
+			Assert.Equal(1, slider.Style);
+			Assert.Equal(4, slider.Image);
+			Assert.Equal(Color.FromArgb(168, 168, 168).ToArgb(), Paint(slider).GetPixel(5, 15).ToArgb());
+			// Back to a slider: ball1e, placed with its own 16 px size.
+			slider.Style = 0;
+			Bitmap bitmap = Paint(slider);
+			Assert.Equal(Color.FromArgb(192, 0, 128).ToArgb(), bitmap.GetPixel(55, 4).ToArgb());
+			Assert.NotEqual(Color.FromArgb(192, 0, 128).ToArgb(), bitmap.GetPixel(54, 4).ToArgb());
+		}
+
+		[Fact]
 		public void ValueIsClampedIntoTheRangeAndChangesOnlyOnce()
 		{
 			Slider slider = new Slider();
