@@ -71,9 +71,9 @@ namespace selvaVex
 			ControlPaint.DrawBorder(e.Graphics, clientRectangle, this.m_borderColorBottomRight, ButtonBorderStyle.Solid);
 			if (text != null && text.Length > 0)
 			{
-				Rectangle clipRectangle = e.ClipRectangle;
+				Rectangle clipRectangle = this.ClientRectangle;
 				clipRectangle.X += 6;
-				// The caption box starts 6 pixels in from the clip rectangle and is 12 pixels
+				// The caption box starts 6 pixels in from the client rectangle and is 12 pixels
 				// wider than the text, which blanks the border line behind the caption.
 				clipRectangle.Width = (int)sizeF.Width + 12;
 				clipRectangle.Height = (int)sizeF.Height;
