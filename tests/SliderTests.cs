@@ -1,3 +1,6 @@
+// WinForms under Mono draws through libgdiplus, which is not safe to use from parallel tests.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace selvaVex.Tests
 {
 	using System.Drawing;
