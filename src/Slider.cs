@@ -750,9 +750,9 @@ namespace selvaVex
 			double angle;
 			Graphics graphics = null;
 			graphics = e.Graphics;
-			// The previous-value marker is set high here on every paint, so the 3% skip test that
-			// follows never skips in practice.
-			this.m_iValuePrevPaint = this.m_iMax * 2;
+			// The previous-value marker is set a full range above Maximum on every paint, so the 3%
+			// skip test that follows never skips, whatever the sign of the range.
+			this.m_iValuePrevPaint = this.m_iMax + this.Range();
 			if (this.m_iMax <= this.m_iMin)
 			{
 				return;

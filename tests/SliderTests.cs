@@ -172,6 +172,13 @@ namespace selvaVex.Tests
 			// Downwards lowers it again.
 			dial.Drag(24, 92);
 			Assert.Equal(51, dial.Value);
+			// A range below zero still draws the dial (dial1a), with the dot at Maximum 150
+			// degrees round from the top: (24 + 19 * 0.5 - 1, 24 + 19 * 0.866 - 1) = (32, 39).
+			dial.Minimum = -50;
+			dial.Maximum = 10;
+			Bitmap bitmap = Paint(dial);
+			Assert.Equal(Color.FromArgb(200, 200, 200).ToArgb(), bitmap.GetPixel(5, 15).ToArgb());
+			Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel(33, 40).ToArgb());
 		}
 	}
 }
