@@ -140,6 +140,10 @@ namespace selvaVex
 			set
 			{
 				this.m_colorBorder = value;
+				if (this.m_penBorder != null)
+				{
+					this.m_penBorder.Dispose();
+				}
 				this.m_penBorder = new Pen(value);
 			}
 		}
@@ -479,7 +483,11 @@ namespace selvaVex
 			}
 			strName = this.StrNameOfImage(this.m_iImg);
 			// Loads the image and its size before the position is worked out, because
-			// SetTopLeftImg needs the image size.
+			// SetTopLeftImg needs the image size; the image it replaces is released.
+			if (this.m_img != null)
+			{
+				this.m_img.Dispose();
+			}
 			this.m_img = this.ImageResource(strName);
 			this.m_widthImg = this.m_img.Width;
 			this.m_heightImg = this.m_img.Height;
@@ -651,6 +659,7 @@ namespace selvaVex
 					graphics.DrawImage(this.m_img, this.m_xLeftImg, 0, this.m_widthImgScaled, this.m_heightImgScaled);
 				}
 			}
+			solidBrush.Dispose();
 		}
 
 		private void SliderMouseDown(MouseEventArgs e)
@@ -859,10 +868,9 @@ namespace selvaVex
 				this.Enabled = true;
 				Color color = Color.DarkGray;
 				this.BorderColor = color;
-				// Setting Image loads the default picture; the field is then set to -1, which the
-				// next Style or Image change clamps back to 0.
+				// Setting Image loads the default picture, whose number the field keeps.
 				this.Image = m_def_Image;
-				this.m_iImageProp = -1;
+				this.m_iImageProp = m_def_Image;
 			}
 			catch
 			{
@@ -896,6 +904,12 @@ namespace selvaVex
 				try
 				{
 					this.DisposeComponents();
+					this.m_penBorder.Dispose();
+					this.m_img.Dispose();
+					if (this.m_imgDot1 != null)
+					{
+						this.m_imgDot1.Dispose();
+					}
 				}
 				finally
 				{

@@ -95,10 +95,14 @@ namespace selvaVex
 						break;
 					}
 				}
-				e.Graphics.FillRectangle(new SolidBrush(backColor), clipRectangle);
+				SolidBrush brushBack = new SolidBrush(backColor);
+				e.Graphics.FillRectangle(brushBack, clipRectangle);
+				brushBack.Dispose();
 				RectangleF layoutRectangle = clipRectangle;
 				Color foreColor = this.ForeColor;
-				e.Graphics.DrawString(text, this.Font, new SolidBrush(foreColor), layoutRectangle);
+				SolidBrush brushText = new SolidBrush(foreColor);
+				e.Graphics.DrawString(text, this.Font, brushText, layoutRectangle);
+				brushText.Dispose();
 			}
 		}
 
