@@ -38,13 +38,13 @@ namespace selvaVex
 		private static int m_def_BorderColor = 0;
 		private static int m_def_Image = 0;
 		private static string m_def_ToolTipText = "";
-		private static int intm_def_Min = 0;
-		private static int intm_def_Max = 100;
-		private static int intm_def_BorderStyle = 0;
-		private static int intm_def_Value = 0;
-		private static int intm_def_BorderWidth = 0;
-		private static int intm_def_Sensitivity = 50;
-		private static int intm_def_Style = 0;
+		private static int m_def_Min = 0;
+		private static int m_def_Max = 100;
+		private static int m_def_BorderStyle = 0;
+		private static int m_def_Value = 0;
+		private static int m_def_BorderWidth = 0;
+		private static int m_def_Sensitivity = 50;
+		private static int m_def_Style = 0;
 		#endregion
 
 		#region properties
@@ -859,11 +859,11 @@ namespace selvaVex
 				{}
 				this.m_img = null;
 				this.m_imgDot1 = null;
-				this.m_iSensitivity = intm_def_Sensitivity;
-				this.m_iStyleProp = intm_def_Style;
-				this.m_iMin = intm_def_Min;
-				this.m_iMax = intm_def_Max;
-				this.m_iValue = intm_def_Value;
+				this.m_iSensitivity = m_def_Sensitivity;
+				this.m_iStyleProp = m_def_Style;
+				this.m_iMin = m_def_Min;
+				this.m_iMax = m_def_Max;
+				this.m_iValue = m_def_Value;
 				this.m_imgDot1 = this.ImageResource(StrNameOfImage(IMG_Dot1));
 				this.Enabled = true;
 				Color color = Color.DarkGray;
@@ -957,12 +957,12 @@ namespace selvaVex
 			IMG_MIN = 0;
 			SRCPAINT = 15597702;
 			SRCAND = 8913094;
-			intm_def_Sensitivity = 50;
-			intm_def_BorderWidth = 0;
-			intm_def_Value = 0;
-			intm_def_BorderStyle = 0;
-			intm_def_Max = 100;
-			intm_def_Min = 0;
+			m_def_Sensitivity = 50;
+			m_def_BorderWidth = 0;
+			m_def_Value = 0;
+			m_def_BorderStyle = 0;
+			m_def_Max = 100;
+			m_def_Min = 0;
 			m_def_Image = 0;
 			m_def_BorderColor = 0;
 			RGB_LightGrey = 0xC0C0C0;
@@ -974,7 +974,7 @@ namespace selvaVex
 			CTLSTYLE_Slider = 0;
 			Err_InvalidPropertyValue = 380;
 			m_def_ToolTipText = "";
-			intm_def_Style = 0;
+			m_def_Style = 0;
 			IMG_MAX = 22;
 		}
 	}
