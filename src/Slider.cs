@@ -4,7 +4,6 @@ namespace selvaVex
 {
 	using System.Drawing;
 	using System.Resources;
-	using System.Runtime.InteropServices;
 	using System;
 	using System.ComponentModel;
 	using System.Windows.Forms;
@@ -116,13 +115,11 @@ namespace selvaVex
 
         public bool AutoScale
 		{
-			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
 				bool result = this.m_fAutoScale;
 				return result;
 			}
-			[param: MarshalAs(UnmanagedType.U1)]
 			set
 			{
 				this.m_fAutoScale = value;
@@ -164,7 +161,7 @@ namespace selvaVex
 		}
 
 		/// <summary>Implements the side-effects of SetValue, but without impacting on the public Value property over-ride.</summary>
-		protected void SetValueInternal(int valNew, [MarshalAs(UnmanagedType.U1)] bool fByMouseMove)
+		protected void SetValueInternal(int valNew, bool fByMouseMove)
 		{
 			int iValue = this.m_iValue;
 			// Clamps to the minimum first and then to the maximum, so if Minimum is above Maximum
@@ -897,7 +894,7 @@ namespace selvaVex
 			}
 		}
 
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool Disposing)
+		protected override void Dispose(bool Disposing)
 		{
 			if (Disposing)
 			{

@@ -1,6 +1,5 @@
 namespace selvaVex
 {
-	using System.Runtime.CompilerServices;
 	using System.Windows.Forms;
 	using System.Drawing;
 
