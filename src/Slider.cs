@@ -117,8 +117,7 @@ namespace selvaVex
 		{
 			get
 			{
-				bool result = this.m_fAutoScale;
-				return result;
+				return this.m_fAutoScale;
 			}
 			set
 			{
@@ -131,8 +130,7 @@ namespace selvaVex
 		{
 			get
 			{
-				Color result = this.m_colorBorder;
-				return result;
+				return this.m_colorBorder;
 			}
 			set
 			{
@@ -149,8 +147,7 @@ namespace selvaVex
 		{
 			get
 			{
-				int result = this.m_iValue;
-				return result;
+				return this.m_iValue;
 			}
 			set
 			{
@@ -195,8 +192,7 @@ namespace selvaVex
 		{
 			get
 			{
-				int result = this.m_iMin;
-				return result;
+				return this.m_iMin;
 			}
 			set
 			{
@@ -222,8 +218,7 @@ namespace selvaVex
 		{
 			get
 			{
-				int result = this.m_iMax;
-				return result;
+				return this.m_iMax;
 			}
 			set
 			{
@@ -247,8 +242,7 @@ namespace selvaVex
 		{
 			get
 			{
-				int result = this.m_iSensitivity;
-				return result;
+				return this.m_iSensitivity;
 			}
 			set
 			{
@@ -270,8 +264,7 @@ namespace selvaVex
 		{
 			get
 			{
-				int result = this.m_iImageProp;
-				return result;
+				return this.m_iImageProp;
 			}
 			set
 			{
@@ -284,8 +277,7 @@ namespace selvaVex
 		{
 			get
 			{
-				int result = this.m_iStyleProp;
-				return result;
+				return this.m_iStyleProp;
 			}
 			set
 			{

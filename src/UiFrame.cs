@@ -20,8 +20,7 @@ namespace selvaVex
 		{
 			get
 			{
-				Color result = this.m_borderColorTopLeft;
-				return result;
+				return this.m_borderColorTopLeft;
 			}
 			set
 			{
@@ -33,8 +32,7 @@ namespace selvaVex
 		{
 			get
 			{
-				Color result = this.m_borderColorBottomRight;
-				return result;
+				return this.m_borderColorBottomRight;
 			}
 			set
 			{
