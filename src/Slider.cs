@@ -297,8 +297,7 @@ namespace selvaVex
 
 		private Image ImageResource(string strName)
 		{
-			Image image = (Image)this.m_rsmgr.GetObject(strName);
-			return image;
+			return (Image)this.m_rsmgr.GetObject(strName);
 		}
 		#endregion
 
@@ -349,8 +348,7 @@ namespace selvaVex
 		private void InitializeComponent()
 		{
 			this.SuspendLayout();
-			SizeF sizeF = new SizeF(6f, 13f);
-			this.AutoScaleDimensions = sizeF;
+			this.AutoScaleDimensions = new SizeF(6f, 13f);
 			this.AutoScaleMode = AutoScaleMode.Font;
 			this.Enabled = false;
 			this.Name = "Slider";
@@ -435,8 +433,7 @@ namespace selvaVex
 		private int Range()
 		{
 			// Never returns zero, so callers can divide by it; with Min equal to Max it returns 1.
-			int result;
-			result = this.m_iMax - this.m_iMin;
+			int result = this.m_iMax - this.m_iMin;
 			if (result == 0)
 			{
 				result = 1;
@@ -447,7 +444,6 @@ namespace selvaVex
 		/// <summary>For both Slider and Dial.</summary>
 		private void StyleOrImageChanged()
 		{
-			string strName = null;
 			if (this.m_iImageProp < 0)
 			{
 				this.m_iImageProp = 0;
@@ -470,7 +466,7 @@ namespace selvaVex
 				}
 				this.m_iImg = this.m_iImageProp + IMG_Dial1a;
 			}
-			strName = this.StrNameOfImage(this.m_iImg);
+			string strName = this.StrNameOfImage(this.m_iImg);
 			// Loads the image and its size before the position is worked out, because
 			// SetTopLeftImg needs the image size; the image it replaces is released.
 			if (this.m_img != null)
@@ -574,19 +570,19 @@ namespace selvaVex
 			{
 				// Auto scale uses the smaller of the width and height ratios, so the image keeps
 				// its proportions and fits inside the control.
-				this.m_scaleImg = (float)this.m_widthCtrl / (float)this.m_widthImg;
-				float scaleHeight = (float)this.m_heightCtrl / (float)this.m_heightImg;
+				this.m_scaleImg = (float)this.m_widthCtrl / this.m_widthImg;
+				float scaleHeight = (float)this.m_heightCtrl / this.m_heightImg;
 				if (scaleHeight < this.m_scaleImg)
 				{
 					this.m_scaleImg = scaleHeight;
 				}
 			}
-			this.m_widthImgScaled = (int)((float)this.m_widthImg * this.m_scaleImg);
-			this.m_heightImgScaled = (int)((float)this.m_heightImg * this.m_scaleImg);
+			this.m_widthImgScaled = (int)(this.m_widthImg * this.m_scaleImg);
+			this.m_heightImgScaled = (int)(this.m_heightImg * this.m_scaleImg);
 			if (this.m_iStyleProp == CTLSTYLE_Slider)
 			{
 				// A slider is vertical when the control is taller than it is wide.
-				this.m_fVerticalOrientation = (this.m_widthCtrl < this.m_heightCtrl) ? true : false;
+				this.m_fVerticalOrientation = this.m_widthCtrl < this.m_heightCtrl;
 				// Vertical position is flipped so Maximum is at the top: with Min 0, Max 100,
 				// Value 25 and 80 pixels of travel, the top is 75 * 80 / 100 = 60.
 				this.m_yTopImg = ((this.m_iMax - this.m_iValue) * (this.m_heightCtrl - this.m_heightImgScaled)) / (this.Range());
@@ -599,11 +595,9 @@ namespace selvaVex
 
 		private void SliderPaint(PaintEventArgs e)
 		{
-			Graphics graphics = null;
+			Graphics graphics = e.Graphics;
 			int center;
-			SolidBrush solidBrush = null;
-			graphics = e.Graphics;
-			solidBrush = new SolidBrush(this.BackColor);
+			SolidBrush solidBrush = new SolidBrush(this.BackColor);
 			if (this.BorderStyle == BorderStyle.Fixed3D)
 			{
 				graphics.DrawRectangle(this.m_penBorder, 0, 0, this.m_widthCtrl, this.m_heightCtrl);
@@ -681,7 +675,6 @@ namespace selvaVex
 			int xLeft;
 			int yTop;
 			int valuePrev, valueNew;
-			ScrollEventArgs se = null;
 			valuePrev = this.m_iValue;
 			if (e.Button == MouseButtons.Left)
 			{
@@ -732,8 +725,7 @@ namespace selvaVex
 						}
 						// Scroll reports only a small increment or decrement with the old and new
 						// values, however far the pointer has moved.
-						se = new ScrollEventArgs(type, valuePrev, this.m_iValue);
-						this.OnScroll(se);
+						this.OnScroll(new ScrollEventArgs(type, valuePrev, this.m_iValue));
 					}
 				}
 			}
@@ -746,8 +738,7 @@ namespace selvaVex
 		{
 			int y, x;
 			double angle;
-			Graphics graphics = null;
-			graphics = e.Graphics;
+			Graphics graphics = e.Graphics;
 			// The previous-value marker is set a full range above Maximum on every paint, so the 3%
 			// skip test that follows never skips, whatever the sign of the range.
 			this.m_iValuePrevPaint = this.m_iMax + this.Range();
@@ -834,15 +825,13 @@ namespace selvaVex
 		{
 			// This call is required by the Windows.Forms Form Designer.
 			
-			Assembly assembly = null;
 			try
 			{
 				this.InitializeComponent();
 				try {
-					assembly = System.Reflection.Assembly.GetExecutingAssembly();
 					// A failure to create the resource manager is swallowed, and the image loads
 					// that follow then fail and the control is disposed.
-					this.m_rsmgr = new ResourceManager("selvaVex.rsrc", assembly);
+					this.m_rsmgr = new ResourceManager("selvaVex.rsrc", Assembly.GetExecutingAssembly());
 				}	
 				catch (Exception)
 				{}
@@ -855,8 +844,7 @@ namespace selvaVex
 				this.m_iValue = m_def_Value;
 				this.m_imgDot1 = this.ImageResource(StrNameOfImage(IMG_Dot1));
 				this.Enabled = true;
-				Color color = Color.DarkGray;
-				this.BorderColor = color;
+				this.BorderColor = Color.DarkGray;
 				// Setting Image loads the default picture, whose number the field keeps.
 				this.Image = m_def_Image;
 				this.m_iImageProp = m_def_Image;
@@ -878,11 +866,7 @@ namespace selvaVex
 		{
 			if (this.components != null)
 			{
-				IDisposable disposable = this.components;
-				if (disposable != null)
-				{
-					disposable.Dispose();
-				}
+				this.components.Dispose();
 			}
 		}
 

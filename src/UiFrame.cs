@@ -53,13 +53,13 @@ namespace selvaVex
 			string text = this.Text;
 			// A placeholder string is measured when there is no caption, so the border still
 			// starts half a text line down.
-			string text2 = (!(text == null) && text.Length > 0) ? text : "X";
+			string text2 = (text != null && text.Length > 0) ? text : "X";
 			SizeF sizeF = TextRenderer.MeasureText(text2, this.Font);
 			Rectangle clientRectangle = this.ClientRectangle;
-			clientRectangle.Y += (int)(sizeF.Height / ((float)2));
+			clientRectangle.Y += (int)(sizeF.Height / 2);
 			// Shrinks by the same half line plus one pixel, leaving room for the second border
 			// offset by one pixel.
-			clientRectangle.Height -= (int)(sizeF.Height / ((float)2) + 1f);
+			clientRectangle.Height -= (int)(sizeF.Height / 2 + 1);
 			clientRectangle.Width--;
 			ControlPaint.DrawBorder(e.Graphics, clientRectangle, this.m_borderColorTopLeft, ButtonBorderStyle.Solid);
 			// The second border, drawn one pixel down and right, overlaps the first and gives the
@@ -95,10 +95,8 @@ namespace selvaVex
 				SolidBrush brushBack = new SolidBrush(backColor);
 				e.Graphics.FillRectangle(brushBack, clipRectangle);
 				brushBack.Dispose();
-				RectangleF layoutRectangle = clipRectangle;
-				Color foreColor = this.ForeColor;
-				SolidBrush brushText = new SolidBrush(foreColor);
-				e.Graphics.DrawString(text, this.Font, brushText, layoutRectangle);
+				SolidBrush brushText = new SolidBrush(this.ForeColor);
+				e.Graphics.DrawString(text, this.Font, brushText, clipRectangle);
 				brushText.Dispose();
 			}
 		}
