@@ -57,7 +57,7 @@ namespace selvaVex
 		#endregion
 
 
-		public int m_iSensitivity = 50;
+		public int m_iSensitivity = m_def_Sensitivity;
 
 		public int m_BorderColor;
 
