@@ -53,8 +53,8 @@ namespace selvaVex
 			string text = this.Text;
 			// A placeholder string is measured when there is no caption, so the border still
 			// starts half a text line down.
-			string text2 = (text != null && text.Length > 0) ? text : "X";
-			SizeF sizeF = TextRenderer.MeasureText(text2, this.Font);
+			string textMeasured = (text != null && text.Length > 0) ? text : "X";
+			SizeF sizeF = TextRenderer.MeasureText(textMeasured, this.Font);
 			Rectangle clientRectangle = this.ClientRectangle;
 			clientRectangle.Y += (int)(sizeF.Height / 2);
 			// Shrinks by the same half line plus one pixel, leaving room for the second border
