@@ -847,7 +847,6 @@ namespace selvaVex
 				this.BorderColor = Color.DarkGray;
 				// Setting Image loads the default picture, whose number the field keeps.
 				this.Image = m_def_Image;
-				this.m_iImageProp = m_def_Image;
 			}
 			catch
 			{
